@@ -44,6 +44,31 @@ namespace Example
                 Console.WriteLine($"{generator.Generate()} {file.Path.RelativePath} {file.CheckSum}");
             }
             Console.WriteLine($"{args[1]} is {(new StringValidator().IsValidEmail(args[1]) ? "a valid" : "not a valid")} e-mail address");
+
+            long object_id;
+            string root = FileCommon.EndPathBySeparator(args[0]);
+            using (var db = new rtmedes_dbEntities())
+            {
+                Console.WriteLine(db.Database.CreateIfNotExists() ? "database created" : "database found");
+                object_id = new GeneratorID(db.DbObjects.Max(o => (long?)o.ID) ?? 0).Generate();
+                var data_object = new DbObject { ID = object_id, Modality = "OT" };
+                DbFolder folder = db.DbFolders.FirstOrDefault(f => f.Path == root) ?? new DbFolder { Path = root };
+                foreach (FileProperties file in factory.Files)
+                {
+                    data_object.Files.Add(new DbFile { Path = file.Path.RelativePath, Checksum = file.CheckSum, Folder = folder });
+                }
+                db.DbObjects.Add(data_object);
+                db.SaveChanges();
+            }
+            using (var db = new rtmedes_dbEntities())
+            {
+                DbObject data_object = db.DbObjects.Single(o => o.ID == object_id);
+                Console.WriteLine($"object {object_id} files: {string.Join(", ", data_object.Files.Select(f => f.Path).OrderBy(p => p))}");
+                Console.WriteLine($"folder {root} holds {db.DbFolders.Single(f => f.Path == root).Files.Count} files");
+                string path = data_object.Files.Select(f => f.Path).Min();
+                DbFile found = db.DbFiles.FirstOrDefault(f => f.ObjectId == object_id && rtmedes_dbEntities.ChecksumString(f.Path) == rtmedes_dbEntities.ChecksumString(path));
+                Console.WriteLine($"found by checksum of its path: {found?.Path} {found?.Checksum}");
+            }
         }
     }
 }
