@@ -23,8 +23,15 @@ namespace SqlServerStandIn
         private static readonly DbProviderServices SQLiteServices =
             (DbProviderServices)((IServiceProvider)SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
 
+        /// <summary>
+        /// A stored procedure call gets a command that runs the procedure itself.
+        /// </summary>
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest _manifest, DbCommandTree _tree)
         {
+            if (_tree is DbFunctionCommandTree procedure)
+            {
+                return CreateCommandDefinition(new ProcedureCommand(procedure));
+            }
             return SQLiteServices.CreateCommandDefinition(_manifest, _tree);
         }
 
