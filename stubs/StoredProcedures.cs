@@ -31,7 +31,7 @@ namespace SqlServerStandIn
         {
             object In(string _name) => _parameters[_name].Value is DBNull ? null : _parameters[_name].Value;
             void Out(string _name, object _value) => _parameters[_name].Value = _value ?? DBNull.Value;
-            string DCMValue() => GetDCMValue((long?)In(DbCommon.Id), (string)In("Tag"), (string)In("I"));
+            string DCMValue() => GetDCMValue(ReadData((long?)In(DbCommon.Id)), (string)In("Tag"), (string)In("I"));
             switch (_procedure)
             {
                 case DbCommon.DbSPGetPatientIDValue: Out(DbCommon.Id, GetPatientID((string)In("PatientFullName"), (string)In("PersonID"))); break;
@@ -74,15 +74,23 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Value number _i (null meaning 1) of attribute _tag in the object's Data; a person name as
-        /// its components joined with ^. Null when the object, the attribute or the value is
-        /// missing.
+        /// The object's Data parsed, read once for all the values a procedure takes from it; null
+        /// when the object or its Data is missing.
         /// </summary>
-        private string GetDCMValue(long? _id, string _tag, string _i)
+        private XElement ReadData(long? _id)
         {
             string data = (string)Scalar($"SELECT {DbCommon.Data} FROM {DbCommon.DbTableNameObjects} WHERE ID = @p0", _id);
+            return data == null ? null : XDocument.Parse(data).Root;
+        }
+
+        /// <summary>
+        /// Value number _i (null meaning 1) of attribute _tag in the object's Data; a person name as
+        /// its components joined with ^. Null when the Data, the attribute or the value is missing.
+        /// </summary>
+        private static string GetDCMValue(XElement _data, string _tag, string _i)
+        {
             string number = _i ?? "1";
-            XElement value = data == null ? null : XDocument.Parse(data).Root.Elements("DicomAttribute")
+            XElement value = _data?.Elements("DicomAttribute")
                 .Where(a => string.Equals((string)a.Attribute("tag"), _tag, StringComparison.OrdinalIgnoreCase))
                 .Elements().FirstOrDefault(v => (string)v.Attribute("number") == number);
             XElement name = value?.Element("Alphabetic");
@@ -115,8 +123,9 @@ namespace SqlServerStandIn
         /// </summary>
         private void ObjectAddedPatientIssues(long? _new_object_id)
         {
-            string name = GetDCMValue(_new_object_id, "00100010", null);
-            string person_id = GetDCMValue(_new_object_id, "00100020", null);
+            XElement data = ReadData(_new_object_id);
+            string name = GetDCMValue(data, "00100010", null);
+            string person_id = GetDCMValue(data, "00100020", null);
             if (name != null || person_id != null)
             {
                 UpdateObject(DbCommon.PatientID, _new_object_id, GetPatientID(name, person_id));
@@ -128,10 +137,11 @@ namespace SqlServerStandIn
         /// </summary>
         private void ObjectAddedSeriesIssues(long? _new_object_id)
         {
-            string uid = GetDCMValue(_new_object_id, "0020000E", null);
+            XElement data = ReadData(_new_object_id);
+            string uid = GetDCMValue(data, "0020000E", null);
             if (uid != null)
             {
-                UpdateObject(DbCommon.SeriesID, _new_object_id, GetSeriesID(uid, ToInt(GetDCMValue(_new_object_id, "00200011", null))));
+                UpdateObject(DbCommon.SeriesID, _new_object_id, GetSeriesID(uid, ToInt(GetDCMValue(data, "00200011", null))));
             }
         }
 
@@ -149,18 +159,19 @@ namespace SqlServerStandIn
         /// </summary>
         private void InsertImage(long? _object_id)
         {
-            double? Number(string _tag, int _i) => ToDouble(GetDCMValue(_object_id, _tag, _i.ToString(CultureInfo.InvariantCulture)));
-            string for_uid = GetDCMValue(_object_id, "00200052", null);
+            XElement data = ReadData(_object_id);
+            double? Number(string _tag, int _i) => ToDouble(GetDCMValue(data, _tag, _i.ToString(CultureInfo.InvariantCulture)));
+            string for_uid = GetDCMValue(data, "00200052", null);
             Insert(DbCommon.DbTableNameImages,
                 "ObjectID, ImgRows, ImgColumns, FORID, PositionX, PositionY, PositionZ, RowX, RowY, RowZ, ColumnX, ColumnY, ColumnZ, " +
                 "PixelSpacingY, PixelSpacingX, SliceLocation, SliceThickness, CreationDateTime",
-                _object_id, ToInt(GetDCMValue(_object_id, "00280010", null)), ToInt(GetDCMValue(_object_id, "00280011", null)),
+                _object_id, ToInt(GetDCMValue(data, "00280010", null)), ToInt(GetDCMValue(data, "00280011", null)),
                 for_uid == null ? (long?)null : GetFORID(for_uid),
                 Number("00200032", 1), Number("00200032", 2), Number("00200032", 3),
                 Number("00200037", 1), Number("00200037", 2), Number("00200037", 3),
                 Number("00200037", 4), Number("00200037", 5), Number("00200037", 6),
                 Number("00280030", 1), Number("00280030", 2), Number("00201041", 1), Number("00180050", 1),
-                ToDateTime(GetDCMValue(_object_id, "00080012", null)));
+                ToDateTime(GetDCMValue(data, "00080012", null)));
         }
 
         private DbCommand Command(string _sql, object[] _values)
