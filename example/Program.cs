@@ -87,7 +87,7 @@ namespace Example
             {
                 DbObject data_object = db.DbObjects.Single(o => o.ID == object_id);
                 Console.WriteLine($"object {object_id} files: {string.Join(", ", data_object.Files.Select(f => f.Path).OrderBy(p => p))}");
-                Console.WriteLine($"folder {root} holds {db.DbFolders.Single(f => f.Path == root).Files.Count} files");
+                Console.WriteLine($"folder {root} holds {db.DbFolders.Where(f => f.Path == root).Select(f => f.Files.Count).FirstOrDefault()} files");
                 string path = data_object.Files.Select(f => f.Path).Min();
                 DbFile found = db.DbFiles.FirstOrDefault(f => f.ObjectId == object_id && rtmedes_dbEntities.ChecksumString(f.Path) == rtmedes_dbEntities.ChecksumString(path));
                 Console.WriteLine($"found by checksum of its path: {found?.Path} {found?.Checksum}");
