@@ -291,7 +291,7 @@ namespace BLCommon
         /// </summary>
         /// <param name="existingConnection">existing database connection</param>
         public rtmedes_dbEntities(System.Data.Common.DbConnection existingConnection)
-            : base(existingConnection.ConnectionString)
+            : base(existingConnection, false)
         {
             // Setting the initializer to null stops EF from creating or migrating the schema when
             // the context is first used.
@@ -319,8 +319,8 @@ namespace BLCommon
         public rtmedes_dbEntities(System.Data.Common.DbConnection existingConnection, bool contextOwnsConnection)
             : base(existingConnection, contextOwnsConnection)
         {
-            // The third constructor passes the connection object itself, unlike the first, which
-            // passes only its string.
+            // Like the first constructor, it passes the connection object itself; here the caller
+            // chooses who disposes it.
             Database.SetInitializer<rtmedes_dbEntities>(null); // will suppress default db initialization
         }
 

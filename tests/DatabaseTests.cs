@@ -1,5 +1,7 @@
 using System;
+using System.Data.Common;
 using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 using System.IO;
 using System.Linq;
 using BLCommon;
@@ -58,6 +60,30 @@ namespace BLCommon.Tests
                 Assert.Equal(2, db.DbFolders.Single().Files.Count);
                 Assert.Equal("RTDOSE", plan.DosePlans1.Single().Object.Modality);
                 Assert.Equal(1, db.DbObjects.Single(o => o.ID == 2).DosePlans.Single().PlanID);
+            }
+        }
+
+        [Fact]
+        public void Context_OnCallersOpenConnection_WritesInCallersTransaction()
+        {
+            string file = NewDatabase();
+            using (var connection = (DbConnection)((IObjectContextAdapter)NewContext(file)).ObjectContext.Connection)
+            {
+                connection.Open();
+                using (DbTransaction transaction = connection.BeginTransaction())
+                {
+                    using (var db = new rtmedes_dbEntities(connection))
+                    {
+                        db.DbObjects.Add(new DbObject { ID = 1 });
+                        db.SaveChanges();
+                    }
+                    transaction.Rollback();
+                }
+                Assert.Equal(System.Data.ConnectionState.Open, connection.State);
+            }
+            using (var db = NewContext(file))
+            {
+                Assert.Empty(db.DbObjects);
             }
         }
 
