@@ -35,7 +35,6 @@ namespace BLCommon
                 // check.
                 new_value = BaseID + 1;
                 BaseID = new_value;
-                new_value = BaseID;
             }
             finally
             {
